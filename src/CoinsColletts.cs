@@ -12,7 +12,7 @@ public class CoinsColletts : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		currentLevelCoins = 0;
-		totalCoins = PlayerPrefs.GetInt ("mycoins");
+		totalCoins = PlayerPrefs.GetInt ("Cash");
 
 
 	}
@@ -20,8 +20,8 @@ public class CoinsColletts : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		// The running total is saved under mycoins every frame.
-		PlayerPrefs.SetInt ("mycoins", totalCoins);
+		// The running total is saved under Cash, which buys cars, every frame.
+		PlayerPrefs.SetInt ("Cash", totalCoins);
 		currentLevelCounter.text = currentLevelCoins.ToString ();
 
 	}

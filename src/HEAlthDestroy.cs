@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Lowers a health slider by one on each hit from an object tagged Fail, and shows the fail panel
-/// once it reaches 1 or less.
+/// once it reaches 0.
 /// </summary>
 public class HEAlthDestroy : MonoBehaviour {
 
@@ -12,8 +12,7 @@ public class HEAlthDestroy : MonoBehaviour {
 
     // Use this for initialization
     void Start () {
-        // Health starts at 10, so with the <= 1 test below the fail panel appears on the ninth
-        // hit.
+        // Health starts at 10, so the fail panel appears on the tenth hit.
         Health.value=10;
     }
 	
@@ -27,8 +26,7 @@ public class HEAlthDestroy : MonoBehaviour {
         if (other.gameObject.tag=="Fail")
         {
             Health.value = Health.value - 1;
-            // The test is <= 1, not <= 0; the slider still shows one unit when the run fails.
-            if (Health.value<=1)
+            if (Health.value<=0)
             {
                 fail.SetActive(true);
             }

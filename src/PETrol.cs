@@ -49,10 +49,9 @@ public class PETrol : MonoBehaviour {
         {
             // fillAmount is clamped to 0..1 by Unity UI, so adding 1 always refills the bar fully.
             HealthBar.fillAmount += 1;
+            cane.SetActive(false);
+            mapmarker.GetComponent<MapMarker>().enabled = false;
         }
-        // Runs on every trigger entered, not only power pickups.
-        cane.SetActive(false);
-        mapmarker.GetComponent<MapMarker>().enabled = false;
 
     }
 }

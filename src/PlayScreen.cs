@@ -256,7 +256,7 @@ public class PlayScreen : MonoBehaviour {
         AdsManager.Instance.ShowBannerAtTop();
     }
     /// <summary>
-    /// Rainn is 1 for rain and 2 for snow; Sunny writes nothing, so an earlier choice stays stored.
+    /// Rainn is 1 for rain, 2 for snow and 0 for sunny.
     /// </summary>
     public void Rain()
     {
@@ -282,6 +282,7 @@ public class PlayScreen : MonoBehaviour {
     {
         weatherselection.SetActive(false);
         modeselection.SetActive(true);
+        PlayerPrefs.SetInt("Rainn", 0);
         AdsManager.Instance.HideBanner();
         AdsManager.Instance.ShowSmartBannerAtBottom();
 
@@ -418,9 +419,8 @@ public class PlayScreen : MonoBehaviour {
     }
     /// <summary>
     /// Moves the carousel forward and shows only the buy button for the new car, hidden again if
-    /// that car is already bought. Next is hidden at index 2, so the index cannot go past 2 from
-    /// this button unless Next is shown another way. Cars and CarsRange must be longer than the new
-    /// index.
+    /// that car is already bought. Next is hidden at the last index, 4. Cars and CarsRange must be
+    /// longer than the new index.
     /// </summary>
     public void CarsNext()
     {
@@ -429,8 +429,8 @@ public class PlayScreen : MonoBehaviour {
         CarsRange[CarsIndex].SetActive(false);
         CarsIndex++;
 
-        // Next disappears at index 2 here; CarsReverse shows it again for any index up to 3.
-        if (CarsIndex == 2)
+        // Next disappears at the last car; CarsReverse shows it again for any index up to 3.
+        if (CarsIndex == 4)
         {
             NextBack[1].SetActive(false);
 
@@ -621,8 +621,8 @@ public class PlayScreen : MonoBehaviour {
         AudioListener.pause = false;
     }
     /// <summary>
-    /// Controls: tilt 1, steering 2, arrows 3. Buttons, Steering and Tilt below store 1, 2 and 3 in
-    /// a different order.
+    /// Controls: tilt 1, steering 2, arrows 3. The settings panel's Tilt, Steering and Buttons below
+    /// store the same values.
     /// </summary>
     public void onTiltClick()
     {
@@ -761,7 +761,7 @@ public class PlayScreen : MonoBehaviour {
     }
     public void Buttons()
     {
-        PlayerPrefs.SetInt("Controls", 1);
+        PlayerPrefs.SetInt("Controls", 3);
         Mainback();
 
     }
@@ -772,7 +772,7 @@ public class PlayScreen : MonoBehaviour {
     }
     public void Tilt()
     {
-        PlayerPrefs.SetInt("Controls", 3);
+        PlayerPrefs.SetInt("Controls", 1);
         Mainback();
     }
     IEnumerator NotEnoughCash()

@@ -19,9 +19,10 @@ public class SecondLast : MonoBehaviour {
 	}
     private void OnTriggerEnter(Collider other)
     {
-        // Entering a Rings trigger currently does nothing.
+        // Entering a Rings trigger sets End.
         if (other.tag == "Rings")
         {
+            End = true;
         }
 
     }
