@@ -33,9 +33,9 @@ public class CoinsColletts : MonoBehaviour {
 			currentLevelCoins++;
 			totalCoins++;
 		}
-		// The level completes when this level's count reaches 50. Then levelnumber goes up by one
+		// The level completes when the 50th coin of this level is taken. Then levelnumber goes up by one
 		// but never past 10.
-		if (currentLevelCoins == 50 )
+		if (coin.gameObject.tag == "coin" && currentLevelCoins == 50 )
 		{
 			complete.SetActive(true);
 			AdsManager.Instance.PauseAd_Unity_Heyzapp_admob_applovin_Startapp();

@@ -8,7 +8,9 @@ public class WeatherFollow : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		gameObject.transform.position = flow.gameObject.transform.position;
+		// The target may be unset until Flow finds it.
+		if (flow != null)
+			gameObject.transform.position = flow.gameObject.transform.position;
 
 
 	}

@@ -26,6 +26,7 @@ public class LevelTests : Play
         Assert.False(Shown("CompletePanel"));
         Do("enter coin");
         Assert.True(Shown("CompletePanel"));
+        Do("enter Checkpoint");
         Assert.Equal(1, Said("pause advert"));
         Assert.Equal(1, PlayerPrefs.GetInt("levelnumber"));
         Assert.Equal(3000, PlayerPrefs.GetInt("Cash"));
