@@ -10,10 +10,10 @@ public class AllowedTime : MonoBehaviour {
 	public GameObject FailDialouge;
 
 	bool incrementTime;
-	bool adsProblem;
+	bool timeUp;
 	// Use this for initialization
 	void Start () {
-		adsProblem = false;
+		timeUp = false;
 	}
 	IEnumerator WaitForDelay()
 	{
@@ -28,10 +28,10 @@ public class AllowedTime : MonoBehaviour {
 
 		time -= Time.deltaTime;
 
-		// adsProblem makes this fire only once. Time is clamped to zero, and the fail dialog opens
+		// timeUp makes this fire only once. Time is clamped to zero, and the fail dialog opens
 		// two seconds later.
-		if (time <= 0 && !adsProblem) {
-			adsProblem = true;
+		if (time <= 0 && !timeUp) {
+			timeUp = true;
 			time = 0;
 			StartCoroutine ("WaitForDelay");
 		}

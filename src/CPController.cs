@@ -6,7 +6,7 @@ public class CPController : MonoBehaviour {
 
     bool Once ;
 
-    bool timerbool;
+    bool timerRunning;
     float timer;
     public GameObject next;
 
@@ -16,14 +16,14 @@ public class CPController : MonoBehaviour {
     void Start () {
         Once = true;
         timer = 0.35f;
-        timerbool = false;
+        timerRunning = false;
 
     }
 	
 	// Update is called once per frame
 	void Update () {
 
-        if (timerbool) {
+        if (timerRunning) {
             timer -= Time.deltaTime;
         }
         // After the 0.35 second countdown ends, the checkpoint disables itself.
@@ -47,7 +47,7 @@ public class CPController : MonoBehaviour {
 
             if (Once) {
                 
-                timerbool = true;
+                timerRunning = true;
 
             }
 
